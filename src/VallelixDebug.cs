@@ -43,7 +43,7 @@ namespace ElroNex
 			DbgLv = lv;
 
 			// ファイル出力の場合はログファイルを設定
-			if ((DbgDst & VallelixDebugDst.ToFile) != 0)
+			if ((DbgDst & VallelixDebugDst.DstFile) != 0)
 			{
 				try
 				{
@@ -83,7 +83,7 @@ namespace ElroNex
 			}
 
 			// ファイルに出力
-			if (DebugLogPath != null && (DbgDst & VallelixDebugDst.ToFile) != 0 && (DbgLv & lv) != 0)
+			if (DebugLogPath != null && (DbgDst & VallelixDebugDst.DstFile) != 0 && (DbgLv & lv) != 0)
 			{
 				// File output needs a log path set by DebugInit, the ToFile bit, and a level bit
 				// shared with lv.
@@ -91,7 +91,7 @@ namespace ElroNex
 			}
 
 			// コマンドラインに出力
-			if ((DbgDst & VallelixDebugDst.ToConsole) != 0 && (DbgLv & lv) != 0)
+			if ((DbgDst & VallelixDebugDst.DstAcad) != 0 && (DbgLv & lv) != 0)
 			{
 				VallelixMessage.CmdLineMessage(str);
 			}
