@@ -13,6 +13,15 @@ namespace ElroNex
 	internal static class VallelixRegAccess
 	{
 		/// <summary>
+		/// 出力フォルダの設定キー
+		/// </summary>
+		internal const string SettingsKey = "Canon\\imagePROGRAF Direct Print & Share\\Settings";
+		/// <summary>
+		/// インストール情報キー
+		/// </summary>
+		internal const string InstallationKey = "Canon\\imagePROGRAF Direct Print & Share\\Installation";
+
+		/// <summary>
 		/// レジストリからロケールIDを返します
 		/// </summary>
 		/// <returns>ロケールID</returns>
@@ -71,13 +80,13 @@ namespace ElroNex
 			string outpath = null;
 
 			// [Current User]から出力フォルダを取得
-			outpath = GetValue(VallelixRegKey.Rkey_CurrentUser, "Canon\\imagePROGRAF Direct Print & Share\\Settings", "AutoCadDataFolder");
+			outpath = GetValue(VallelixRegKey.Rkey_CurrentUser, SettingsKey, "AutoCadDataFolder");
 			// Order is user setting, then machine setting, then TEMP; each candidate must exist
 			// and be writable.
 			if( !checkPath(outpath, true) )
 			{
 				// [Local Machine]から出力フォルダを取得
-				outpath = GetValue(VallelixRegKey.Rkey_LocalMachine, "Canon\\imagePROGRAF Direct Print & Share\\Settings", "AutoCadDataFolder");
+				outpath = GetValue(VallelixRegKey.Rkey_LocalMachine, SettingsKey, "AutoCadDataFolder");
 				if( !checkPath(outpath, true) )
 				{
 					// [環境変数]から出力フォルダを取得
@@ -101,7 +110,7 @@ namespace ElroNex
 			string exeName = null;
 
 			// [Local Machine]からパスを取得
-			exeName = GetValue(VallelixRegKey.Rkey_LocalMachine, "Canon\\imagePROGRAF Direct Print & Share\\Installation", "ExePath");
+			exeName = GetValue(VallelixRegKey.Rkey_LocalMachine, InstallationKey, "ExePath");
 			// The tool's path counts only if the file exists; otherwise null is returned.
 			if( !checkPath(exeName, false) )
 			{
