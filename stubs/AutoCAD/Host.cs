@@ -1,6 +1,6 @@
 // Stand-in for the AutoCAD host program, not AutoCAD: it opens a drawing of its own XML form, loads a plug-in as
 // NETLOAD does, shows the default context menu, and takes typed commands and menu clicks from standard input.
-// Usage: mono acad.exe <plug-in dll> <drawing>
+// Usage: [ACAD_LOCALEID=411] mono acad.exe <plug-in dll> <drawing>   (the locale ID in hex, 409 unless set)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +10,7 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Windows;
+using Microsoft.Win32;
 using Core = Autodesk.AutoCAD.ApplicationServices.Core;
 
 namespace AcadStandIn
@@ -29,6 +30,7 @@ namespace AcadStandIn
             Console.Error.WriteLine("usage: acad.exe <plug-in dll> <drawing>");
             return 2;
          }
+         RegisterLocale(Environment.GetEnvironmentVariable("ACAD_LOCALEID") ?? "409");
          Open(args[1]);
          Load(Assembly.LoadFrom(args[0]));
          int number = 0;
@@ -57,6 +59,25 @@ namespace AcadStandIn
          }
          Unload();
          return 0;
+      }
+
+      /// <summary>Writes the keys that AutoCAD's installer writes for a profile in that locale, and makes it current.</summary>
+      public static void RegisterLocale(string localeId)
+      {
+         string release = "Autodesk\\AutoCAD\\R" + Core.Application.Version.ToString(2);
+         string profile = "ACAD-5101:" + localeId;
+         using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\" + release))
+         {
+            key.SetValue("CurVer", profile);
+         }
+         using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Autodesk\\Hardcopy"))
+         {
+            key.SetValue(release + "\\" + profile, "AutoCAD");
+         }
+         using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\" + release + "\\" + profile))
+         {
+            key.SetValue("LocaleID", localeId);
+         }
       }
 
       /// <summary>Opens a drawing as the active document.</summary>

@@ -13,6 +13,7 @@ namespace ElroNex.Tests
       [Fact]
       public void LoadAddsPrintPreviewToTheContextMenuAndUnloadRemovesIt()
       {
+         Host.RegisterLocale("409");
          Host.Open("Sample.xml");
          Host.Load(typeof(VallelixMain).Assembly);
          ContextMenuExtension menu = Assert.Single(Application.DefaultContextMenuExtensions);
