@@ -8,13 +8,13 @@ using Autodesk.AutoCAD.PlottingServices;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-   public enum OpenMode { ForRead, ForWrite, ForNotify }
+   public enum OpenMode { ForRead, ForWrite }
 
    public enum PlotType { Display, Extents, Limits, View, Window, Layout }
 
    public enum PlotRotation { Degrees000, Degrees090, Degrees180, Degrees270 }
 
-   public enum PlotPaperUnit { Inches, Millimeters, Pixels }
+   public enum PlotPaperUnit { Inches, Millimeters }
 
    public struct ObjectId
    {

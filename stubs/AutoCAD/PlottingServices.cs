@@ -10,11 +10,11 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.PlottingServices
 {
-   public enum MatchingPolicy { MatchDisabled, MatchEnabled, MatchEnabledCustom, MatchEnabledTmpCustom }
+   public enum MatchingPolicy { MatchDisabled, MatchEnabled }
 
-   public enum ProcessPlotState { NotPlotting, ForegroundPlotting, BackgroundPlotting }
+   public enum ProcessPlotState { NotPlotting, ForegroundPlotting }
 
-   public enum RefreshCode { All, AllDoIdleNow }
+   public enum RefreshCode { All }
 
    public class MediaBounds
    {
