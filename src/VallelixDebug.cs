@@ -85,7 +85,7 @@ namespace ElroNex
 			// ファイルに出力
 			if (DebugLogPath != null && (DbgDst & VallelixDebugDst.DstFile) != 0 && (DbgLv & lv) != 0)
 			{
-				// File output needs a log path set by DebugInit, the ToFile bit, and a level bit
+				// File output needs a log path set by DebugInit, the DstFile bit, and a level bit
 				// shared with lv.
 				Debug.Write(getDateTime() + str);
 			}
