@@ -23,6 +23,18 @@ namespace AcadStandIn
       /// <summary>Where the plot devices' files are, as AutoCAD keeps its .pc3 files.</summary>
       public static string PlottersFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plotters");
 
+      private static string plugInFolder;
+
+      static Host()
+      {
+         // Assemblies beside the plug-in serve it whatever version it was built against.
+         AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+         {
+            string path = plugInFolder == null ? null : Path.Combine(plugInFolder, new AssemblyName(e.Name).Name + ".dll");
+            return File.Exists(path) ? Assembly.LoadFrom(path) : null;
+         };
+      }
+
       public static int Main(string[] args)
       {
          if (args.Length != 2)
@@ -94,13 +106,7 @@ namespace AcadStandIn
       /// <summary>Knows the plug-in's commands, then creates and initializes its extension applications.</summary>
       public static void Load(Assembly plugIn)
       {
-         // Assemblies beside the plug-in serve it whatever version it was built against.
-         string folder = Path.GetDirectoryName(plugIn.Location);
-         AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
-         {
-            string path = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
-            return File.Exists(path) ? Assembly.LoadFrom(path) : null;
-         };
+         plugInFolder = Path.GetDirectoryName(plugIn.Location);
          foreach (Type type in plugIn.GetExportedTypes())
          {
             foreach (MethodInfo method in type.GetMethods())
