@@ -140,7 +140,7 @@ namespace ElroNex
 
                         // The path is quoted so a folder or layout name with spaces reaches the
                         // tool as one argument.
-                        Process.Start(FilePath, "/r \"" + OutFile + "\"");
+                        Process.Start(FilePath, "/r \"" + OutFile + "\"")?.Dispose();
                      }
                   }
                }
@@ -428,6 +428,7 @@ namespace ElroNex
                   PaperType.Add(CanonicalName);
                   MaxOffLeft = PaperWidth;
                   MaxOffBottom = PaperHeight;
+                  IsOffset = false;
                }
             }
 
