@@ -226,11 +226,11 @@ namespace ElroNex
 		{
 			try
 			{
-				// Probing creates and deletes temp.tmp, overwriting any file of that name in the
-				// folder.
-				string fullPath = path + @"\temp.tmp";
+				// Probing creates and deletes a new file of a random name, so no file in the folder
+				// is touched.
+				string fullPath = path + @"\" + Path.GetRandomFileName();
 
-				using( FileStream tmpStream = new FileStream(fullPath, FileMode.Create) )
+				using( FileStream tmpStream = new FileStream(fullPath, FileMode.CreateNew) )
 				{
 					// 処理なし
 				}
