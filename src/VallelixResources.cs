@@ -76,6 +76,8 @@ namespace ElroNex
 					MemoryStream ms = new MemoryStream();
 					// Saved as PNG so WPF can decode the GDI+ bitmap and keep transparency.
 					bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+					// Saving leaves the position at the end, so it is rewound for the decoder.
+					ms.Position = 0;
 
 					BitmapImage src = new BitmapImage();
 					src.BeginInit();
