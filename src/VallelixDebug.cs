@@ -87,7 +87,7 @@ namespace ElroNex
 			{
 				// File output needs a log path set by DebugInit, the DstFile bit, and a level bit
 				// shared with lv.
-				Debug.Write(getDateTime() + str);
+				Debug.WriteLine(getDateTime() + str);
 			}
 
 			// コマンドラインに出力
