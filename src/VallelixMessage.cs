@@ -63,7 +63,7 @@ namespace ElroNex
 			{
 				// Writing needs an active document with an editor; with no drawing open the
 				// message is silently dropped.
-				if( (Autodesk.AutoCAD.ApplicationServices.Document)Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument != null
+				if( Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument != null
 				 && Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.Count > 0
 				 && Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor != null)
 				{
