@@ -3,7 +3,6 @@ using ElroNex.Resources;
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Media.Imaging;
 
 namespace ElroNex
@@ -49,8 +48,6 @@ namespace ElroNex
 		/// <returns>Icon</returns>
 		internal static Icon GetIcon(bool isLarge)
 		{
-			Assembly currAsmL = Assembly.GetExecutingAssembly();
-
 			// 大きいアイコンを取得する
 			if (isLarge)
 			{
