@@ -138,7 +138,7 @@ namespace ElroNex
                IsAdded = true;
             }
          }
-         catch (System.Exception E)
+         catch (System.Exception)
          {
             VallelixMessage.MsgBox(VallelixMsgType.MsgTypeError, VallelixLocalize.GetResourceString(VallelixResources.FatalError));
 
@@ -161,7 +161,7 @@ namespace ElroNex
                IsAdded = false;
             }
          }
-         catch (System.Exception E)
+         catch (System.Exception)
          {
             VallelixMessage.MsgBox(VallelixMsgType.MsgTypeError, VallelixLocalize.GetResourceString(VallelixResources.FatalError));
 
