@@ -118,7 +118,7 @@ namespace ElroNex
 			{
 				// Runs the command through the command line; the trailing space submits it, and
 				// the flags activate the document without echoing it.
-				Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.SendStringToExecute("CNWPDFPRINT ", true, false, false);
+				Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.SendStringToExecute(VallelixSubOutputPDF.OutputPDFCommand + " ", true, false, false);
 			}
 			catch (Exception)
 			{

@@ -21,8 +21,8 @@ namespace ElroNex
    public class VallelixSubOutputPDF : VallelixSuperOutput
    {
       /// <summary>
-      /// Must match the CommandMethod name below, because the ribbon handler runs the command by
-      /// sending this exact string.
+      /// The command's name. CommandMethod below registers it, and the context menu and the ribbon
+      /// handler run the command by sending this string.
       /// </summary>
       internal const string OutputPDFCommand = "CNWPDFPRINT";
 
@@ -36,7 +36,7 @@ namespace ElroNex
       /****************************************************
       * ＰＤＦ出力コマンド
       ****************************************************/
-      [CommandMethod("CNWPDFPRINT")]     // コマンドメソッドのマッピング
+      [CommandMethod(OutputPDFCommand)]     // コマンドメソッドのマッピング
       public void VallelixPDFPrint()
       {
          // If reading BACKGROUNDPLOT throws, the finally block writes this 0 back instead of the
