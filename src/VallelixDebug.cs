@@ -70,7 +70,6 @@ namespace ElroNex
 		internal static void DebugPrint(VallelixDebugLv lv, string format, params object[] args)
 		{
 			string str = null;
-			object arg = null;
 
 			// 書式に引数を埋め込む
 			str = format;
@@ -78,8 +77,7 @@ namespace ElroNex
 			// "{0}" becomes args[0].ToString(); a null argument throws.
 			for (short i = 0; i < args.Length; i++)
 			{
-				arg = args[i];
-				str = str.Replace("{" + i.ToString() + "}", arg.ToString());
+				str = str.Replace("{" + i.ToString() + "}", args[i].ToString());
 			}
 
 			// ファイルに出力
