@@ -37,8 +37,8 @@ namespace ElroNex
 		[Conditional("DEBUG")]
 		internal static void DebugInit(VallelixDebugDst dst, VallelixDebugLv lv)
 		{
-			// Stored even for builds without DEBUG never reach here, since the Conditional
-			// attribute removes every call.
+			// Builds without DEBUG never reach here, since the Conditional attribute removes
+			// every call.
 			DbgDst = dst;
 			DbgLv = lv;
 
